@@ -15,6 +15,35 @@ namespace gimbal
 	/// </summary>
 	public class FormMainSetting : System.Windows.Forms.Form
 	{
+		// commands of the calibration window; values are the protocol codes
+		public enum EXE_CMD : byte
+		{
+			EXE_CMD_IMU_CAL_RESET_GYRO = dataStreamClass.CMD_resetGyro,
+			EXE_CMD_IMU_CAL_RESET_ACCEL = dataStreamClass.CMD_resetAccel,
+			EXE_CMD_IMU_CAL_GYRO = dataStreamClass.CMD_calibrateGyro,
+			EXE_CMD_IMU_CAL_ACCEL = dataStreamClass.CMD_calibrateAccel,
+			EXE_CMD_IMU_CAL_WRITE = dataStreamClass.CMD_saveGyroAccel,
+			// sent on closing the window: takes the board out of calibration
+			EXE_CMD_IMU_CAL_ENABLE = dataStreamClass.CMD_calImuStateSendDisable,
+		}
+
+		public enum CMD_BYTE_LENGTH : byte
+		{
+			CMD_LENGTH_0_BYTE = 0,
+		}
+
+		// sensorAndAxis codes of the calibration state packet: masks of 1 << SENSOR_AXIS
+		public enum imuCalEnum : byte
+		{
+			SENSOR_AND_AXIS_NONE = 0x00,
+			SENSOR_AND_AXIS_AX = 0x03,
+			SENSOR_AND_AXIS_AY = 0x0C,
+			SENSOR_AND_AXIS_AZ = 0x30,
+			SENSOR_AND_AXIS_ACCEL = 0x3F,
+			SENSOR_AND_AXIS_GYRO = 0x40,
+			SENSOR_AND_AXIS_AN = 0x80,
+		}
+
 		private FormImuCalibration childForm1;
 		public int rxDataCount;
 		public bool deviceConnected;

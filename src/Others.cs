@@ -70,4 +70,15 @@ namespace gimbal
         public byte finishStatus;
         public byte progress;
     }
+
+    // bit order of finishStatus and sensorAndAxis
+    public enum SENSOR_AXIS
+    {
+        SENSOR_AXIS_POSITIVE_X = 0,
+        SENSOR_AXIS_NEGATIVE_X = 1,
+        SENSOR_AXIS_POSITIVE_Y = 2,
+        SENSOR_AXIS_NEGATIVE_Y = 3,
+        SENSOR_AXIS_POSITIVE_Z = 4,
+        SENSOR_AXIS_NEGATIVE_Z = 5,
+    }
 }
