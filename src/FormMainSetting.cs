@@ -319,7 +319,7 @@ namespace gimbal
 					
 					//DISABLE_CAL_IMU_STATE_SEND_ACK
 				case 139:
-					if(deviceCalImuStateSendEnableWait == true)
+					if(deviceCalImuStateSendDisableWait == true)
 					{
 						deviceCalImuStateSendDisableWait = false;
 						timer1.Enabled = false;
