@@ -126,6 +126,9 @@ namespace gimbal
 		public FormMainSetting()
 		{
 			InitializeComponent();
+			// the thresholds' handlers are attached after the designer sets their values
+			lowVoltageAlarmThreshold = numericUpDownLowVoltageAlarmThreshold.Value;
+			motorOffThreshold = numericUpDownMotorOffThreshold.Value;
 			
 			childForm1 = new FormImuCalibration(this);
 
