@@ -210,11 +210,12 @@ namespace gimbal.Tests
             board.send(0xA0, 0x0C, 0x43, 40);
             ProgressBar progress = control<ProgressBar>("progressBarCalProgress", calibration);
             Assert.True(Board.waitFor(() => progress.Value == 40));
+            string[] axes = { "X", "NX", "Y", "NY", "Z", "NZ" };
             Assert.Equal(new[] { true, true, false, false, false, false, true },
-                new[] { "X", "NX", "Y", "NY", "Z", "NZ" }.Select(axis => control<CheckBox>("checkBoxAccelFinish" + axis, calibration).Checked)
+                axes.Select(axis => control<CheckBox>("checkBoxAccelFinish" + axis, calibration).Checked)
                 .Concat(new[] { control<CheckBox>("checkBoxGyroFinish", calibration).Checked }));
             Assert.Equal(new[] { false, false, true, true, false, false },
-                new[] { "X", "NX", "Y", "NY", "Z", "NZ" }.Select(axis => control<CheckBox>("checkBoxAccelFinish" + axis, calibration).Enabled));
+                axes.Select(axis => control<CheckBox>("checkBoxAccelFinish" + axis, calibration).Enabled));
             Assert.Equal(Color.LightSkyBlue, control<CheckBox>("checkBoxAccelFinishY", calibration).BackColor);
 
             foreach (var command in new[] { Tuple.Create("buttonResetGyroCal", 0x70), Tuple.Create("buttonResetAccelCal", 0x72),
