@@ -168,7 +168,7 @@ namespace gimbal
 
 			//if receive data is successfully unpacked
 			dataStream.receiveStreamUnpack();
-			if(dataStream.receiveSuccess == true)
+			while(dataStream.receiveSuccess == true)
 			{
 				rxDataCount ++;
 				dataStream.getReceiveAckText();
@@ -474,9 +474,9 @@ namespace gimbal
 					break;
 				}
 				
-				// The flag is cleared so the next event dispatches only a packet it has unpacked
-				// itself.
+				// Every complete frame in the buffer is dispatched in this event.
 				dataStream.receiveSuccess = false;
+				dataStream.receiveStreamUnpack();
 			}
 		}
 

@@ -57,11 +57,22 @@ namespace gimbal.Tests
             Assert.Equal(new byte[] { 0xE1, 0xE5, code, 0, code, 0xE9, 0xED }, received(7));
         }
 
-        public void send(byte code, params byte[] data)
+        public static byte[] frame(byte code, params byte[] data)
         {
             byte sum = (byte)(code + data.Length + data.Sum(b => b));
-            byte[] frame = new byte[] { 0xE0, 0xE4, code, (byte)data.Length }.Concat(data).Concat(new byte[] { sum, 0xE8, 0xEC }).ToArray();
-            end.Write(frame, 0, frame.Length);
+            return new byte[] { 0xE0, 0xE4, code, (byte)data.Length }.Concat(data).Concat(new byte[] { sum, 0xE8, 0xEC }).ToArray();
+        }
+
+        public void send(byte code, params byte[] data)
+        {
+            sendTogether(frame(code, data));
+        }
+
+        // the frames in one write
+        public void sendTogether(params byte[][] frames)
+        {
+            byte[] bytes = frames.SelectMany(part => part).ToArray();
+            end.Write(bytes, 0, bytes.Length);
         }
 
         public void Dispose()

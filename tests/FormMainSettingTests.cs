@@ -96,6 +96,17 @@ namespace gimbal.Tests
         }
 
         [Fact]
+        public void framesInOneReadAreAllDispatched()
+        {
+            connect(defaults);
+            click("buttonConnect");
+            board.expect(0x12);
+            board.sendTogether(Board.frame(0xB0, dataStreamClass.StructToBytes(new monitor_t())), Board.frame(0x13));
+            Assert.True(Board.waitFor(() => control<Button>("buttonConnect").Text == "CONNECT"));
+            Assert.StartsWith("Device disconnected", log());
+        }
+
+        [Fact]
         public void readBringsTheBoardsRecord()
         {
             connect(defaults);

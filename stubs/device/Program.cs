@@ -1,6 +1,9 @@
 // Stand-in for the gimbal controller board, on the far end of a pseudo-terminal.
 // It answers the program's command frames as the form's handlers expect and
-// streams monitor and calibration state records.
+// streams monitor and calibration state records. Each command is answered 20 ms after
+// its frame is in, as a board at 115200 baud does (time on the wire and its own handling):
+// the form sets each wait flag after comPortSend returns, so an answer handled before
+// that is dropped and its command times out.
 // usage: mono device.exe PTY [battery mV] [accel x y z (thousandths)] [gyro x y z (tenths)]
 using System;
 using System.Collections.Generic;
@@ -71,6 +74,7 @@ namespace device
                 byte[] data = buffer.GetRange(4, length).ToArray();
                 byte code = buffer[2];
                 buffer.RemoveRange(0, length + 7);
+                Thread.Sleep(20);
                 lock (stateLock)
                 {
                     commandRun(code, data);
