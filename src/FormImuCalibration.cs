@@ -318,15 +318,15 @@ namespace gimbal
         {
             e.Cancel = true;
 
-            // Closing the window sends EXE_CMD_IMU_CAL_ENABLE to take the device out of
+            // Closing the window sends EXE_CMD_IMU_CAL_DISABLE to take the device out of
             // calibration. If the device is busy or disconnected, nothing is sent but the window
             // still hides.
             if (mainForm.deviceConnected && (!mainForm.onGoingProcessCheck()))
             {
-                mainForm.dataStream.cmdText = mainForm.dataStream.cmdAckTextArray[(byte)FormMainSetting.EXE_CMD.EXE_CMD_IMU_CAL_ENABLE];
+                mainForm.dataStream.cmdText = mainForm.dataStream.cmdAckTextArray[(byte)FormMainSetting.EXE_CMD.EXE_CMD_IMU_CAL_DISABLE];
 
                 mainForm.dataStream.cmdStreamPack(
-                    (byte)FormMainSetting.EXE_CMD.EXE_CMD_IMU_CAL_ENABLE,
+                    (byte)FormMainSetting.EXE_CMD.EXE_CMD_IMU_CAL_DISABLE,
                     (byte)FormMainSetting.CMD_BYTE_LENGTH.CMD_LENGTH_0_BYTE,
                     mainForm.dataStream.sendValidData);
 

@@ -24,7 +24,7 @@ namespace gimbal
 			EXE_CMD_IMU_CAL_ACCEL = dataStreamClass.CMD_calibrateAccel,
 			EXE_CMD_IMU_CAL_WRITE = dataStreamClass.CMD_saveGyroAccel,
 			// sent on closing the window: takes the board out of calibration
-			EXE_CMD_IMU_CAL_ENABLE = dataStreamClass.CMD_calImuStateSendDisable,
+			EXE_CMD_IMU_CAL_DISABLE = dataStreamClass.CMD_calImuStateSendDisable,
 		}
 
 		public enum CMD_BYTE_LENGTH : byte
@@ -148,16 +148,15 @@ namespace gimbal
 
 		void comPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
 		{
-			// Once a port change has begun, incoming events are dropped, so Read is not called on
-			// a port that is about to close.
+			// Listening is set before the closing check, so the port-change loop either waits for
+			// this read or this event sees the change and drops out without calling Read.
+			Listening = true;
 			if(comPortClosing == true)
 			{
+				Listening = false;
 				return;
 			}
 			
-			// Listening covers only the Read, so the port-change loop can wait until an
-			// in-progress read finishes before closing.
-			Listening = true;
 			int ByteLength = comPort.BytesToRead;
 			byte[] InputData = new byte[ByteLength];
 			comPort.Read(InputData, 0, ByteLength);

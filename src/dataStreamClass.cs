@@ -42,7 +42,7 @@ namespace gimbal
 
         public List<byte> receiveBuffer = new List<byte>(1024 * 1024);  // 1M receive buffer
         public byte receiveAck;                                           // ack code
-        public byte[] receiveValidData = new byte[64];                    // receive valid databuffer
+        public byte[] receiveValidData = new byte[80];                    // receive valid databuffer
         public byte receiveValidDataLength;                                // receive valid data lenth
         public bool receiveSuccess;
 

@@ -72,6 +72,20 @@ namespace gimbal.Tests
         }
 
         [Fact]
+        public void unpackTakesTheLongestPayload()
+        {
+            dataStreamClass stream = new dataStreamClass();
+            byte[] data = Enumerable.Repeat((byte)1, 79).ToArray();
+            stream.receiveBuffer.AddRange(hex("E0 E4 15 4F"));
+            stream.receiveBuffer.AddRange(data);
+            stream.receiveBuffer.AddRange(hex("B3 E8 EC"));
+            stream.receiveStreamUnpack();
+            Assert.True(stream.receiveSuccess);
+            Assert.Equal(data, stream.receiveValidData.Take(79).ToArray());
+            Assert.Empty(stream.receiveBuffer);
+        }
+
+        [Fact]
         public void settingRecordRoundTrips()
         {
             setting_t setting = new setting_t { powerGain = 77, pidSpeed_outMax = 850, angleTirm = -35, savedFlag = dataStreamClass.savedFlag };
