@@ -98,7 +98,7 @@ namespace gimbal
 		private System.Windows.Forms.RichTextBox richTextBoxMessage;
 		private System.Windows.Forms.Button buttonImuCalibration;
 		private System.Windows.Forms.GroupBox groupBoxMotor;
-		private System.Windows.Forms.Label lableAngleTrim;
+		private System.Windows.Forms.Label labelAngleTrim;
 		private System.Windows.Forms.NumericUpDown numericUpDownAngleTrim;
 		private System.Windows.Forms.GroupBox groupBoxBattery;
 		private System.Windows.Forms.Label label2;
@@ -670,7 +670,7 @@ namespace gimbal
 			            	
 			            	// The device stores trim in tenths of a degree: -35 becomes -3.5. The
 			            	// control accepts -10 to 10.
-			            	numericUpDownAngleTrim.Value = (decimal)setting.angleTirm / 10;
+			            	numericUpDownAngleTrim.Value = (decimal)setting.angleTrim / 10;
 			            	
 			            	// Thresholds are stored in millivolts: 14000 becomes 14.00 V.
 			            	numericUpDownMotorOffThreshold.Value =  (decimal)setting.lowVoltageMotorOffThreshold / 1000;
@@ -826,7 +826,7 @@ namespace gimbal
 				setting.pidAngle_outMax = (byte)numericUpDownMaxRecoverySpeed.Value;
 				// Degrees go back to tenths: 2.5 becomes 25. The control has one decimal place, so
 				// the product is whole.
-				setting.angleTirm = (short)(numericUpDownAngleTrim.Value * 10);
+				setting.angleTrim = (short)(numericUpDownAngleTrim.Value * 10);
 				// Volts go back to millivolts: 14.80 becomes 14800. The control maximum of 25.2
 				// gives 25200, which fits a ushort.
 				setting.lowVoltageMotorOffThreshold = (ushort)(numericUpDownMotorOffThreshold.Value * 1000);
@@ -1000,7 +1000,7 @@ namespace gimbal
 			this.groupBoxAdvanced = new System.Windows.Forms.GroupBox();
 			this.label6 = new System.Windows.Forms.Label();
 			this.checkBoxManualAngleSettingEnable = new System.Windows.Forms.CheckBox();
-			this.lableAngleTrim = new System.Windows.Forms.Label();
+			this.labelAngleTrim = new System.Windows.Forms.Label();
 			this.numericUpDownAngleTrim = new System.Windows.Forms.NumericUpDown();
 			this.numericUpDownAdvancedGainsI = new System.Windows.Forms.NumericUpDown();
 			this.numericUpDownAdvancedGainsP = new System.Windows.Forms.NumericUpDown();
@@ -1219,7 +1219,7 @@ namespace gimbal
 			// 
 			this.groupBoxAdvanced.Controls.Add(this.label6);
 			this.groupBoxAdvanced.Controls.Add(this.checkBoxManualAngleSettingEnable);
-			this.groupBoxAdvanced.Controls.Add(this.lableAngleTrim);
+			this.groupBoxAdvanced.Controls.Add(this.labelAngleTrim);
 			this.groupBoxAdvanced.Controls.Add(this.numericUpDownAngleTrim);
 			this.groupBoxAdvanced.Controls.Add(this.numericUpDownAdvancedGainsI);
 			this.groupBoxAdvanced.Controls.Add(this.numericUpDownAdvancedGainsP);
@@ -1257,15 +1257,15 @@ namespace gimbal
 			this.checkBoxManualAngleSettingEnable.TextAlign = System.Drawing.ContentAlignment.TopLeft;
 			this.checkBoxManualAngleSettingEnable.UseVisualStyleBackColor = true;
 			// 
-			// lableAngleTrim
+			// labelAngleTrim
 			// 
-			this.lableAngleTrim.AutoSize = true;
-			this.lableAngleTrim.Location = new System.Drawing.Point(235, 15);
-			this.lableAngleTrim.Name = "lableAngleTrim";
-			this.lableAngleTrim.Size = new System.Drawing.Size(78, 36);
-			this.lableAngleTrim.TabIndex = 13;
-			this.lableAngleTrim.Text = "Angle trim\r\n(degree)";
-			this.lableAngleTrim.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.labelAngleTrim.AutoSize = true;
+			this.labelAngleTrim.Location = new System.Drawing.Point(235, 15);
+			this.labelAngleTrim.Name = "labelAngleTrim";
+			this.labelAngleTrim.Size = new System.Drawing.Size(78, 36);
+			this.labelAngleTrim.TabIndex = 13;
+			this.labelAngleTrim.Text = "Angle trim\r\n(degree)";
+			this.labelAngleTrim.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// numericUpDownAngleTrim
 			// 

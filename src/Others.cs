@@ -25,7 +25,7 @@ namespace gimbal
         public byte pidAngle_kd;
         public ushort pidAngle_outMax;
 
-        public short angleTirm;
+        public short angleTrim;
         public ushort lowVoltageAlarmThreshold;
         public ushort lowVoltageMotorOffThreshold;
         /// <summary>

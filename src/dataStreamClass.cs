@@ -163,7 +163,7 @@ namespace gimbal
             Int32 tempBufferSize = 0;
             byte tempDataSize = 0;
             byte tempSumCode = 0;
-            byte tempTemptCheckSum = 0;
+            byte tempCheckSum = 0;
 
             tempBufferSize = receiveBuffer.Count;
 
@@ -190,14 +190,14 @@ namespace gimbal
 
                             // The sum covers the code, the length byte and the data, wrapping at
                             // 256. For data length 2 it adds buffer bytes 2 through 5.
-                            tempTemptCheckSum = 0;
+                            tempCheckSum = 0;
                             for (int i = 0; i < (tempDataSize + 2); i++)
                             {
-                                tempTemptCheckSum += receiveBuffer[i + 2];
+                                tempCheckSum += receiveBuffer[i + 2];
                             }
 
                             // if success
-                            if (tempSumCode == tempTemptCheckSum)
+                            if (tempSumCode == tempCheckSum)
                             {
                                 //----------- get valid data -----------------
                                 receiveAck = receiveBuffer[2];
@@ -277,7 +277,7 @@ namespace gimbal
         {
             // data must hold at least dataLength bytes.
             byte i = 0;
-            byte temptSum = 0;
+            byte tempSum = 0;
 
             sendBuffer.Clear();
 
@@ -287,16 +287,16 @@ namespace gimbal
             sendBuffer.Add(dataLength);                //DataLEN
             // Example: code 0x10 with no data gives checksum 0x10. The full frame is E1 E5 10 00
             // 10 E9 ED.
-            temptSum = (byte)(sendBuffer[2] + sendBuffer[3]);
+            tempSum = (byte)(sendBuffer[2] + sendBuffer[3]);
 
 
             for (i = 0; i < dataLength; i++)
             {
                 sendBuffer.Add(data[i]);                //DATA[i]
-                temptSum += sendBuffer[i + 4];
+                tempSum += sendBuffer[i + 4];
             }
 
-            sendBuffer.Add(temptSum);           // sum of cmd + datalen + data[i]
+            sendBuffer.Add(tempSum);           // sum of cmd + datalen + data[i]
             sendBuffer.Add(CMD_tail1);        // tail 1
             sendBuffer.Add(CMD_tail2);        // tail 2
 

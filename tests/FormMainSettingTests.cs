@@ -79,7 +79,7 @@ namespace gimbal.Tests
             setting_t record = defaults;
             record.powerGain = 77;
             record.reverse = 1;
-            record.angleTirm = 25;
+            record.angleTrim = 25;
             record.lowVoltageAlarmThreshold = 15000;
             connect(record);
             Assert.True(Board.waitFor(() => control<NumericUpDown>("numericUpDownPower").Value == 77));
@@ -112,7 +112,7 @@ namespace gimbal.Tests
             connect(defaults);
             setting_t record = defaults;
             record.pidSpeed_ki = 12;
-            record.angleTirm = -35;
+            record.angleTrim = -35;
             // above the control's maximum of 180
             record.pidAngle_outMax = 200;
             click("buttonRead");

@@ -88,7 +88,7 @@ namespace gimbal.Tests
         [Fact]
         public void settingRecordRoundTrips()
         {
-            setting_t setting = new setting_t { powerGain = 77, pidSpeed_outMax = 850, angleTirm = -35, savedFlag = dataStreamClass.savedFlag };
+            setting_t setting = new setting_t { powerGain = 77, pidSpeed_outMax = 850, angleTrim = -35, savedFlag = dataStreamClass.savedFlag };
             byte[] bytes = dataStreamClass.StructToBytes(setting);
             Assert.Equal(32, bytes.Length);
             Assert.Equal(77, bytes[4]);
