@@ -175,7 +175,7 @@ namespace gimbal
 				switch(dataStream.receiveAck)
 				{
 					//GET_CONNECT_STRING_ACK
-				case 17:
+				case dataStreamClass.ACK_connect:
 					if(deviceConnectWait == true)
 					{
 						// An acknowledgement whose payload size differs from setting_t is ignored
@@ -204,7 +204,7 @@ namespace gimbal
 					break;
 					
 					//END_CONNECT_STRING_ACK
-				case 19:
+				case dataStreamClass.ACK_disconnect:
 					if(deviceDisconnectWait == true)
 					{
 						deviceDisconnectWait = false;
@@ -220,7 +220,7 @@ namespace gimbal
 					break;
 					
 					//READ_SETTING_PARAMETER_ACK
-				case 21:
+				case dataStreamClass.ACK_readSetting:
 					if(deviceReadSettingWait == true)
 					{
 						if(dataStream.receiveValidDataLength == dataStream.setting_GetSize())
@@ -239,7 +239,7 @@ namespace gimbal
 					break;
 					
 					//WRITE_SETTING_PARAMETER_ACK
-				case 23:
+				case dataStreamClass.ACK_writeSetting:
 					if(deviceWriteSettingWait == true)
 					{
 						deviceWriteSettingWait = false;
@@ -253,7 +253,7 @@ namespace gimbal
 					break;
 					
 					//DEFAULT_SETTING_PARAMETER_ACK
-				case 25:
+				case dataStreamClass.ACK_resetSetting:
 					if(deviceResetSettingWait == true)
 					{
 						if(dataStream.receiveValidDataLength == dataStream.setting_GetSize())
@@ -272,7 +272,7 @@ namespace gimbal
 					break;
 					
 					//MOTOR_OFF_ACK
-				case 129:
+				case dataStreamClass.ACK_motorOff:
 					if(deviceMotorOffWait == true)
 					{
 						deviceMotorOffWait = false;
@@ -288,7 +288,7 @@ namespace gimbal
 					break;
 					
 					//MOTOR_ON_ACK
-				case 131:
+				case dataStreamClass.ACK_motorOn:
 					if(deviceMotorOnWait == true)
 					{
 						deviceMotorOnWait = false;
@@ -304,7 +304,7 @@ namespace gimbal
 					break;
 					
 					//ENABLE_CAL_IMU_STATE_SEND_ACK
-				case 137:
+				case dataStreamClass.ACK_calImuStateSendEnable:
 					if(deviceCalImuStateSendEnableWait == true)
 					{
 						deviceCalImuStateSendEnableWait = false;
@@ -320,7 +320,7 @@ namespace gimbal
 					break;
 					
 					//DISABLE_CAL_IMU_STATE_SEND_ACK
-				case 139:
+				case dataStreamClass.ACK_calImuStateSendDisable:
 					if(deviceCalImuStateSendDisableWait == true)
 					{
 						deviceCalImuStateSendDisableWait = false;
@@ -334,7 +334,7 @@ namespace gimbal
 					break;
 					
 					//RESET_GYRO_OFFSET_PARAMETER_ACK
-				case 113:
+				case dataStreamClass.ACK_resetGyro:
 					if(deviceResetGyroWait == true)
 					{
 						deviceResetGyroWait = false;
@@ -348,7 +348,7 @@ namespace gimbal
 					break;
 					
 					//RESET_ACCEL_OFFSET_ACK
-				case 115:
+				case dataStreamClass.ACK_resetAccel:
 					if(deviceResetAccelWait == true)
 					{
 						deviceResetAccelWait = false;
@@ -361,7 +361,7 @@ namespace gimbal
 					break;
 					
 					//CAL_GYRO_OFFSET_ACK
-				case 117:
+				case dataStreamClass.ACK_calibrateGyro:
 					if(deviceCalibrateGyroWait == true)
 					{
 						deviceCalibrateGyroWait = false;
@@ -374,7 +374,7 @@ namespace gimbal
 					break;
 					
 					//CAL_ACCEL_OFFSET_ACK
-				case 119:
+				case dataStreamClass.ACK_calibrateAccel:
 					if(deviceCalibrateAccelWait == true)
 					{
 						deviceCalibrateAccelWait = false;
@@ -387,7 +387,7 @@ namespace gimbal
 					break;
 					
 					//SAVE_GYRO_ACCEL_OFFSET_ACK
-				case 121:
+				case dataStreamClass.ACK_saveGyroAccel:
 					if(deviceSaveGyroAccelWait == true)
 					{
 						deviceSaveGyroAccelWait = false;
@@ -400,7 +400,7 @@ namespace gimbal
 					break;
 					
 					//SEND_CAL_IMU_STATE_PACKET
-				case 160:
+				case dataStreamClass.STREAM_calImuState:
 					if(dataStream.receiveValidDataLength == dataStream.imuCalState_GetSize())
 					{
 						// State packets are discarded until the enable acknowledgement has set
@@ -416,7 +416,7 @@ namespace gimbal
 					break;
 					
 					//SEND_MONITOR_PACKET
-				case 176:
+				case dataStreamClass.STREAM_monitor:
 					if(dataStream.receiveValidDataLength == dataStream.monitor_GetSize())
 					{
 						monitor = (monitor_t)dataStream.structUpdate(monitor.GetType(), dataStream.receiveValidDataLength);
@@ -741,8 +741,8 @@ namespace gimbal
 					// Each command code is answered by code + 1 (16→17, 18→19, 20→21, 22→23,
 					// 24→25, 128→129, 130→131, 136→137). cmdText is set first so the log shows the
 					// command.
-					dataStream.cmdText = dataStream.cmdAckTextArray[16];
-					dataStream.cmdStreamPack(16, 0, dataStream.sendValidData);
+					dataStream.cmdText = dataStream.cmdAckTextArray[dataStreamClass.CMD_connect];
+					dataStream.cmdStreamPack(dataStreamClass.CMD_connect, 0, dataStream.sendValidData);
 					if(comPortSend(1500))
 					{
 						buttonConnect.BackColor = SystemColors.ActiveCaption;
@@ -754,8 +754,8 @@ namespace gimbal
 				}
 				else
 				{
-					dataStream.cmdText = dataStream.cmdAckTextArray[18];
-					dataStream.cmdStreamPack(18, 0, dataStream.sendValidData);
+					dataStream.cmdText = dataStream.cmdAckTextArray[dataStreamClass.CMD_disconnect];
+					dataStream.cmdStreamPack(dataStreamClass.CMD_disconnect, 0, dataStream.sendValidData);
 					if(comPortSend(1500))
 					{
 						buttonConnect.BackColor = SystemColors.Window;
@@ -770,8 +770,8 @@ namespace gimbal
 		{
 			if(deviceConnected == true && !onGoingProcessCheck())
 			{
-				dataStream.cmdText = dataStream.cmdAckTextArray[20];
-				dataStream.cmdStreamPack(20, 0, dataStream.sendValidData);
+				dataStream.cmdText = dataStream.cmdAckTextArray[dataStreamClass.CMD_readSetting];
+				dataStream.cmdStreamPack(dataStreamClass.CMD_readSetting, 0, dataStream.sendValidData);
 				if(comPortSend(1500))
 				{
 					buttonRead.Enabled = false;
@@ -831,10 +831,10 @@ namespace gimbal
 				// gives 25200, which fits a ushort.
 				setting.lowVoltageMotorOffThreshold = (ushort)(numericUpDownMotorOffThreshold.Value * 1000);
 				setting.lowVoltageAlarmThreshold = (ushort)(numericUpDownLowVoltageAlarmThreshold.Value * 1000);
-				setting.savedFlag = 0x55AA5678;	//fixed protocol
+				setting.savedFlag = dataStreamClass.savedFlag;	//fixed protocol
 				
-				dataStream.cmdText = dataStream.cmdAckTextArray[22];
-				dataStream.cmdStreamPack(22, dataStream.setting_GetSize(), dataStreamClass.StructToBytes(setting));
+				dataStream.cmdText = dataStream.cmdAckTextArray[dataStreamClass.CMD_writeSetting];
+				dataStream.cmdStreamPack(dataStreamClass.CMD_writeSetting, dataStream.setting_GetSize(), dataStreamClass.StructToBytes(setting));
 				if(comPortSend(1500))
 				{
 					buttonWrite.Enabled = false;
@@ -858,8 +858,8 @@ namespace gimbal
 				// The window is shown even if the enable command then fails to send.
 				childForm1.Show();
 				
-				dataStream.cmdText = dataStream.cmdAckTextArray[136];
-				dataStream.cmdStreamPack(136, 0, dataStream.sendValidData);
+				dataStream.cmdText = dataStream.cmdAckTextArray[dataStreamClass.CMD_calImuStateSendEnable];
+				dataStream.cmdStreamPack(dataStreamClass.CMD_calImuStateSendEnable, 0, dataStream.sendValidData);
 				if(comPortSend(1500))
 				{
 					deviceCalImuStateSendEnableWait = true;
@@ -871,8 +871,8 @@ namespace gimbal
 		{
 			if(deviceConnected == true && !onGoingProcessCheck())
 			{
-				dataStream.cmdText = dataStream.cmdAckTextArray[24];
-				dataStream.cmdStreamPack(24, 0, dataStream.sendValidData);
+				dataStream.cmdText = dataStream.cmdAckTextArray[dataStreamClass.CMD_resetSetting];
+				dataStream.cmdStreamPack(dataStreamClass.CMD_resetSetting, 0, dataStream.sendValidData);
 				if(comPortSend(1500))
 				{
 					buttonDefaultSetting.Enabled = false;
@@ -889,8 +889,8 @@ namespace gimbal
 				// action the next click performs.
 				if(deviceMotorOff == false)
 				{
-					dataStream.cmdText = dataStream.cmdAckTextArray[128];
-					dataStream.cmdStreamPack(128, 0, dataStream.sendValidData);
+					dataStream.cmdText = dataStream.cmdAckTextArray[dataStreamClass.CMD_motorOff];
+					dataStream.cmdStreamPack(dataStreamClass.CMD_motorOff, 0, dataStream.sendValidData);
 					if(comPortSend(1500))
 					{
 						buttonMotorOnOff.Enabled = false;
@@ -899,8 +899,8 @@ namespace gimbal
 				}
 				else if(deviceMotorOff == true)
 				{
-					dataStream.cmdText = dataStream.cmdAckTextArray[130];
-					dataStream.cmdStreamPack(130, 0, dataStream.sendValidData);
+					dataStream.cmdText = dataStream.cmdAckTextArray[dataStreamClass.CMD_motorOn];
+					dataStream.cmdStreamPack(dataStreamClass.CMD_motorOn, 0, dataStream.sendValidData);
 					if(comPortSend(1500))
 					{
 						buttonMotorOnOff.Enabled = false;

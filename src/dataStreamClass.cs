@@ -107,53 +107,53 @@ namespace gimbal
 
         public dataStreamClass()
         {
-            cmdAckTextArray[0x10] = "Connect device";
-            cmdAckTextArray[0x11] = "Device connected";
+            cmdAckTextArray[CMD_connect] = "Connect device";
+            cmdAckTextArray[ACK_connect] = "Device connected";
 
-            cmdAckTextArray[0x12] = "Disconnect device";
-            cmdAckTextArray[0x13] = "Device disconnected";
+            cmdAckTextArray[CMD_disconnect] = "Disconnect device";
+            cmdAckTextArray[ACK_disconnect] = "Device disconnected";
 
-            cmdAckTextArray[0x14] = "Read Setting";
-            cmdAckTextArray[0x15] = "Setting received";
+            cmdAckTextArray[CMD_readSetting] = "Read Setting";
+            cmdAckTextArray[ACK_readSetting] = "Setting received";
 
-            cmdAckTextArray[0x16] = "Save setting";
-            cmdAckTextArray[0x17] = "Setting saved";
+            cmdAckTextArray[CMD_writeSetting] = "Save setting";
+            cmdAckTextArray[ACK_writeSetting] = "Setting saved";
 
-            cmdAckTextArray[0x18] = "Reset setting";
-            cmdAckTextArray[0x19] = "Setting reset, click [WRITE] button to save";
+            cmdAckTextArray[CMD_resetSetting] = "Reset setting";
+            cmdAckTextArray[ACK_resetSetting] = "Setting reset, click [WRITE] button to save";
 
-            cmdAckTextArray[0x70] = "reset gyro";
-            cmdAckTextArray[0x71] = "Gyro calibration reset";
+            cmdAckTextArray[CMD_resetGyro] = "reset gyro";
+            cmdAckTextArray[ACK_resetGyro] = "Gyro calibration reset";
 
-            cmdAckTextArray[0x72] = "Reset accel";
-            cmdAckTextArray[0x73] = "Accel calibration reset";
+            cmdAckTextArray[CMD_resetAccel] = "Reset accel";
+            cmdAckTextArray[ACK_resetAccel] = "Accel calibration reset";
 
-            cmdAckTextArray[0x74] = "Calibrate gyro";
-            cmdAckTextArray[0x75] = "Gyro calibration begins";
+            cmdAckTextArray[CMD_calibrateGyro] = "Calibrate gyro";
+            cmdAckTextArray[ACK_calibrateGyro] = "Gyro calibration begins";
 
-            cmdAckTextArray[0x76] = "Calibrate accel";
-            cmdAckTextArray[0x77] = "Accel calibration begins";
+            cmdAckTextArray[CMD_calibrateAccel] = "Calibrate accel";
+            cmdAckTextArray[ACK_calibrateAccel] = "Accel calibration begins";
 
-            cmdAckTextArray[0x78] = "Save imu calibration value";
-            cmdAckTextArray[0x79] = "Imu calibration value saved";
+            cmdAckTextArray[CMD_saveGyroAccel] = "Save imu calibration value";
+            cmdAckTextArray[ACK_saveGyroAccel] = "Imu calibration value saved";
 
-            cmdAckTextArray[0x80] = "Motor off";
-            cmdAckTextArray[0x81] = "Motor off";
+            cmdAckTextArray[CMD_motorOff] = "Motor off";
+            cmdAckTextArray[ACK_motorOff] = "Motor off";
 
-            cmdAckTextArray[0x82] = "Motor on";
-            cmdAckTextArray[0x83] = "Motor on";
+            cmdAckTextArray[CMD_motorOn] = "Motor on";
+            cmdAckTextArray[ACK_motorOn] = "Motor on";
 
-            cmdAckTextArray[0x84] = "Monitor send enable";
-            cmdAckTextArray[0x85] = "Monitor send enabled";
+            cmdAckTextArray[CMD_monitorSendEnable] = "Monitor send enable";
+            cmdAckTextArray[ACK_monitorSendEnable] = "Monitor send enabled";
 
-            cmdAckTextArray[0x86] = "Monitor send disable";
-            cmdAckTextArray[0x87] = "Monitor send disabled";
+            cmdAckTextArray[CMD_monitorSendDisable] = "Monitor send disable";
+            cmdAckTextArray[ACK_monitorSendDisable] = "Monitor send disabled";
 
-            cmdAckTextArray[0x88] = "imu calibration state send enable";
-            cmdAckTextArray[0x89] = "Imu calibration state send enabled";
+            cmdAckTextArray[CMD_calImuStateSendEnable] = "imu calibration state send enable";
+            cmdAckTextArray[ACK_calImuStateSendEnable] = "Imu calibration state send enabled";
 
-            cmdAckTextArray[0x8a] = "imu calibration state send disable";
-            cmdAckTextArray[0x8b] = "Imu calibration state send disabled";
+            cmdAckTextArray[CMD_calImuStateSendDisable] = "imu calibration state send disable";
+            cmdAckTextArray[ACK_calImuStateSendDisable] = "Imu calibration state send disabled";
         }
         // receive data unpack
         public void receiveStreamUnpack()
