@@ -25,13 +25,13 @@ namespace gimbal
             {
                 // Bits 0 to 5 of finishStatus mark the six accelerometer orientations X, -X, Y,
                 // -Y, Z, -Z, and bit 6 marks the gyroscope. For example 0x43 ticks X, -X and Gyro.
-                checkBoxAccelFinishX.Checked = (finishStatus_ & (1 << 0)) != 0;
-                checkBoxAccelFinishNX.Checked = (finishStatus_ & (1 << 1)) != 0;
-                checkBoxAccelFinishY.Checked = (finishStatus_ & (1 << 2)) != 0;
-                checkBoxAccelFinishNY.Checked = (finishStatus_ & (1 << 3)) != 0;
-                checkBoxAccelFinishZ.Checked = (finishStatus_ & (1 << 4)) != 0;
-                checkBoxAccelFinishNZ.Checked = (finishStatus_ & (1 << 5)) != 0;
-                checkBoxGyroFinish.Checked = (finishStatus_ & (1 << 6)) != 0;
+                checkBoxAccelFinishX.Checked = (finishStatus_ & (1 << (int)SENSOR_AXIS.SENSOR_AXIS_POSITIVE_X)) != 0;
+                checkBoxAccelFinishNX.Checked = (finishStatus_ & (1 << (int)SENSOR_AXIS.SENSOR_AXIS_NEGATIVE_X)) != 0;
+                checkBoxAccelFinishY.Checked = (finishStatus_ & (1 << (int)SENSOR_AXIS.SENSOR_AXIS_POSITIVE_Y)) != 0;
+                checkBoxAccelFinishNY.Checked = (finishStatus_ & (1 << (int)SENSOR_AXIS.SENSOR_AXIS_NEGATIVE_Y)) != 0;
+                checkBoxAccelFinishZ.Checked = (finishStatus_ & (1 << (int)SENSOR_AXIS.SENSOR_AXIS_POSITIVE_Z)) != 0;
+                checkBoxAccelFinishNZ.Checked = (finishStatus_ & (1 << (int)SENSOR_AXIS.SENSOR_AXIS_NEGATIVE_Z)) != 0;
+                checkBoxGyroFinish.Checked = (finishStatus_ & (byte)FormMainSetting.imuCalEnum.SENSOR_AND_AXIS_GYRO) != 0;
 
                 // The axis bits are read only when sensorAndAxis is one of the known imuCalEnum
                 // codes. Any other value disables all six accelerometer boxes instead of lighting
